@@ -12,39 +12,39 @@ namespace BriveLin.InvoiceComponent
         public static InvoiceMain ConvertBwToEntity(Invoice inv)
         {            
             InvoiceMain main = new InvoiceMain();
-            main.Wlh = inv.WLH;
-            main.InvoiceCategory = ConvertFpzl(inv.FPZL);//发票种类代码
-            main.InvoiceCode = inv.FPDM == null ? "" : inv.FPDM; //发票代码
-            main.InvoiceNumber = inv.FPHM; //发票号码
-            main.BuyerName = inv.GFMC == null ? "" : inv.GFMC;//购方名称
-            main.BuyerTaxId = inv.GFSH == null ? "" : inv.GFSH;//购方税号
-            main.BuyerAddressPhone = inv.GFDZDH == null ? "" : inv.GFDZDH;//购方地址电话            
-            main.BuyerBankAccount = inv.GFYHZH == null ? "" : inv.GFYHZH;//购方银行             
-            main.SellerName = inv.XFMC == null ? "" : inv.XFMC; //销方名称
-            main.SellerTaxId = inv.XFSH == null ? "" : inv.XFSH;//销方税号
-            main.SellerAddressPhone = inv.XFDZDH == null ? "" : inv.XFDZDH; //销方地址电话
-            main.SellerBankAccount = inv.XFYHZH == null ? "" : inv.XFYHZH;//销方银行
-            main.IssueDate = inv.KPRQ; //开票日期
-            main.TaxPeriod = inv.SSYF; //所属月份
-            main.Jshj = inv.JSHJ;//金额
-            main.TotalAmount = inv.HJJE;//合计金额
-            main.Hjse = inv.HJSE;//合计税额
-            main.Marks = inv.BZ == null ? "" : inv.BZ; //备注
-            main.Mxs = new List<InvoiceDetail>();//明细列表            
-            inv.FPMXS.ForEach(delegate(BwInvoiceLine c)
+            main.Wlh = inv.MachineNumber;
+            main.InvoiceCategory = ConvertFpzl((INVOICETYPE)int.Parse(inv.InvoiceType));//发票种类代码
+            main.InvoiceCode = inv.InvoiceCode == null ? "" : inv.InvoiceCode; //发票代码
+            main.InvoiceNumber = inv.InvoiceNumber; //发票号码
+            main.BuyerName = inv.BuyerName == null ? "" : inv.BuyerName;//购方名称
+            main.BuyerTaxId = inv.BuyerTaxId == null ? "" : inv.BuyerTaxId;//购方税号
+            main.BuyerAddressPhone = inv.BuyerAddressPhone == null ? "" : inv.BuyerAddressPhone;//购方地址电话            
+            main.BuyerBankAccount = inv.BuyerBankAccount == null ? "" : inv.BuyerBankAccount;//购方银行             
+            main.SellerName = inv.SellerName == null ? "" : inv.SellerName; //销方名称
+            main.SellerTaxId = inv.SellerTaxId == null ? "" : inv.SellerTaxId;//销方税号
+            main.SellerAddressPhone = inv.SellerAddressPhone == null ? "" : inv.SellerAddressPhone; //销方地址电话
+            main.SellerBankAccount = inv.SellerBankAccount == null ? "" : inv.SellerBankAccount;//销方银行
+            main.IssueDate = inv.IssueDate; //开票日期
+            main.TaxPeriod = inv.TaxPeriod; //所属月份
+            main.Jshj = inv.Amount + inv.TaxAmount;//金额
+            main.TotalAmount = inv.TotalAmount;//合计金额
+            main.HJSE = inv.TaxAmount;//合计税额
+            main.Marks = inv.Remark == null ? "" : inv.Remark; //备注
+            main.DETAILS = new List<InvoiceDetail>();//明细列表            
+            inv.InvoiceItems.ForEach(delegate(BwInvoiceLine c)
             {
                 InvoiceDetail detail = new InvoiceDetail();
-                detail.LineNumber = c.XH;
-                detail.ItemName = c.SPMC;
-                detail.Specification = c.GGXH == null ? "" : c.GGXH;
-                detail.Unit = c.JLDW == null ? "" : c.JLDW;
-                detail.Amount = c.JE;
-                detail.UnitPrice = c.DJ;
-                detail.TaxRate = c.SLV;
-                detail.TaxAmount = c.SE;                
-                detail.TaxCategoryName = c.FLBM;
-                detail.TaxCategoryFlag = c.HSJBZ; 
-                main.Mxs.Add(detail);
+                detail.LineNumber = c.LineNumber;
+                detail.ItemName = c.GoodsName;
+                detail.Specification = c.Specification == null ? "" : c.Specification;
+                detail.Unit = c.Unit == null ? "" : c.Unit;
+                detail.Amount = c.AmountExcludingTax;
+                detail.UnitPrice = c.UnitPrice;
+                detail.TaxRate = c.TaxRate;
+                detail.TaxAmount = c.TaxAmount;                
+                detail.TaxCategoryName = c.GoodsCategoryCode;
+                detail.TaxCategoryFlag = c.TaxIncludedFlag; 
+                main.DETAILS.Add(detail);
             });
             return main;
         }
@@ -89,9 +89,9 @@ namespace BriveLin.InvoiceComponent
             main.TaxPeriod = inv.TaxPeriod; //所属月份
             main.Jshj = inv.TotalAmount + inv.HJSE;//金额
             main.TotalAmount = inv.TotalAmount;//合计金额
-            main.Hjse = inv.HJSE;//合计税额
+            main.HJSE = inv.HJSE;//合计税额
             main.Marks = "";                   
-            main.Mxs = new List<InvoiceDetail>();//明细列表            
+            main.DETAILS = new List<InvoiceDetail>();//明细列表            
             inv.LineItems.ForEach(delegate(LineItem c)
             {
                 InvoiceDetail detail = new InvoiceDetail();
@@ -105,7 +105,7 @@ namespace BriveLin.InvoiceComponent
                 detail.TaxAmount = c.TaxAmount;
                 detail.TaxCategoryName = "-";
                 detail.TaxCategoryFlag = c.TaxCategoryFlag == "Y" ? "1" : "0";
-                main.Mxs.Add(detail);
+                main.DETAILS.Add(detail);
             });
             return main;
         }
@@ -136,16 +136,16 @@ namespace BriveLin.InvoiceComponent
             string result = "";
             switch (type)
             {
-                case INVOICETYPE.ZYFP:
+                case INVOICETYPE.SpecialVatInvoice:
                     result = "004";
                     break;
-                case INVOICETYPE.PTFP:
+                case INVOICETYPE.OrdinaryInvoice:
                     result = "007";
                     break;
-                case INVOICETYPE.JDCFP:
+                case INVOICETYPE.MotorVehicleInvoice:
                     result = "020";
                     break;
-                case INVOICETYPE.DZZP:
+                case INVOICETYPE.OtherInvoice:
                     result = "026";
                     break;
             }

@@ -64,6 +64,9 @@ namespace BriveLin.InvoiceComponent
 		[XmlElement("shrmc")]
 		public string ReceiverName { get; set; }
 
+		[XmlElement("gfmc")]
+		public string BuyerName { get; set; }
+
 		[XmlElement("gfdzdh")]
 		public string BuyerAddressPhone { get; set; }
 
@@ -108,6 +111,9 @@ namespace BriveLin.InvoiceComponent
 
 		[XmlElement("Fpmx", IsNullable = false)]
 		public List<BwInvoiceLine> InvoiceItems { get; set; }
+
+		[XmlElement("bz")]
+		public string Remark { get; set; }
 
 		[XmlElement("mw")]
 		public string CipherText { get; set; }

@@ -22,6 +22,9 @@ namespace BriveLin.InvoiceComponent
         private decimal totalTax;
         private int issuingMachineNo;
         private List<InvoiceDetail> details;
+        private string wlh;
+        private decimal jshj;
+        private string marks;
 
         public string InvoiceCategory
         {
@@ -236,6 +239,42 @@ namespace BriveLin.InvoiceComponent
             set
             {
                 details = value;
+            }
+        }
+
+        public string Wlh
+        {
+            get
+            {
+                return wlh;
+            }
+            set
+            {
+                wlh = value;
+            }
+        }
+
+        public decimal Jshj
+        {
+            get
+            {
+                return jshj;
+            }
+            set
+            {
+                jshj = value;
+            }
+        }
+
+        public string Marks
+        {
+            get
+            {
+                return marks;
+            }
+            set
+            {
+                marks = value;
             }
         }
 

@@ -56,15 +56,15 @@ namespace BriveLin.InvoiceComponent
             // dropped in both cases, and any other type returns null.
             switch (type)
             {
-                case INVOICETYPE.VAT_SPECIAL:
+                case INVOICETYPE.SpecialVatInvoice:
                     fpxx = GetInvoiceData<InvoiceList>(sh, pwd, start, end, 0);
                     if (fpxx != null && fpxx.Invoices != null)
-                        fpxx.Invoices.ForEach(fp => { fp.fpmx = null; }); //不需要明细
+                        fpxx.Invoices.ForEach(fp => { fp.InvoiceItems = null; }); //不需要明细
                     break;
-                case INVOICETYPE.VAT_ORDINARY:
+                case INVOICETYPE.OrdinaryInvoice:
                     fpxx = GetInvoiceData<InvoiceList>(sh, pwd, start, end, 2);
                     if (fpxx != null && fpxx.Invoices != null)
-                        fpxx.Invoices.ForEach(fp => { fp.fpmx = null; }); //不需要明细
+                        fpxx.Invoices.ForEach(fp => { fp.InvoiceItems = null; }); //不需要明细
                     break;
                 default:
                     return null;
@@ -101,58 +101,58 @@ namespace BriveLin.InvoiceComponent
                 {
                     switch (type)
                     {
-                        case INVOICETYPE.VAT_SPECIAL:
+                        case INVOICETYPE.SpecialVatInvoice:
                             // ParseExact needs kprq to be exactly yyyyMMdd, for example
                             // "20230115". One malformed date throws and aborts the whole list.
                             // jshj is the amount plus tax, so je 100.00 and se 13.00 give 113.00.
                             VatSpecial vatSpecial = new VatSpecial
                             {
-                                fpdm = fp.fpdm,
-                                fphm = fp.fphm,
-                                kprq = DateTime.ParseExact(fp.kprq, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture),
-                                xhdwsbh = fp.xhdwsbh,
-                                xhdwmc = fp.xhdwmc,
-                                xhdwdzdh = fp.xhdwdzdh,
-                                xhdwyhzh = fp.xhdwyhzh,
-                                ghdwsbh = fp.ghdwsbh,
-                                ghdwmc = fp.ghdwmc,
-                                ghdwdzdh = fp.ghdwdzdh,
-                                ghdwyhzh = fp.ghdwyhzh,
-                                bz = fp.bz,
-                                zfbz = fp.zfbs,
-                                skr = fp.skr,
-                                fhr = fp.fhr,
-                                kpr = fp.kpr,
-                                je = fp.je,
-                                se = fp.TaxAmount,
-                                jshj = fp.TaxAmount + fp.je
+                                InvoiceCode = fp.InvoiceCode,
+                                InvoiceNumber = fp.InvoiceNumber,
+                                kprq = DateTime.ParseExact(fp.IssueDate, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture),
+                                SellerTaxId = fp.SellerTaxId,
+                                SellerName = fp.SellerName,
+                                SellerAddressPhone = fp.SellerAddressPhone,
+                                SellerBankAccount = fp.SellerBankAccount,
+                                BuyerTaxId = fp.BuyerTaxId,
+                                BuyerName = fp.BuyerName,
+                                BuyerAddressPhone = fp.BuyerAddressPhone,
+                                BuyerBankAccount = fp.BuyerBankAccount,
+                                Marks = fp.Remark,
+                                zfbz = fp.InvoiceStatus,
+                                skr = fp.Payee,
+                                fhr = fp.Reviewer,
+                                kpr = fp.Issuer,
+                                TotalAmount = fp.Amount,
+                                HJSE = fp.TaxAmount,
+                                Jshj = fp.TaxAmount + fp.Amount
                             };
                             invoices.Add(vatSpecial as InvoiceMain);
                             break;
-                        case INVOICETYPE.VAT_ORDINARY:
+                        case INVOICETYPE.OrdinaryInvoice:
                             // Same field mapping and total as the special case. Only the target
                             // type differs.
                             VatOrdinary vatOrdinary = new VatOrdinary
                             {
-                                fpdm = fp.fpdm,
-                                fphm = fp.fphm,
-                                kprq = DateTime.ParseExact(fp.kprq, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture),
-                                xhdwsbh = fp.xhdwsbh,
-                                xhdwmc = fp.xhdwmc,
-                                xhdwdzdh = fp.xhdwdzdh,
-                                xhdwyhzh = fp.xhdwyhzh,
-                                ghdwsbh = fp.ghdwsbh,
-                                ghdwmc = fp.ghdwmc,
-                                ghdwdzdh = fp.ghdwdzdh,
-                                ghdwyhzh = fp.ghdwyhzh,
-                                bz = fp.bz,
-                                zfbz = fp.zfbs,
-                                skr = fp.skr,
-                                fhr = fp.fhr,
-                                kpr = fp.kpr,
-                                je = fp.je,
-                                se = fp.TaxAmount,
-                                jshj = fp.TaxAmount + fp.je
+                                InvoiceCode = fp.InvoiceCode,
+                                InvoiceNumber = fp.InvoiceNumber,
+                                kprq = DateTime.ParseExact(fp.IssueDate, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture),
+                                SellerTaxId = fp.SellerTaxId,
+                                SellerName = fp.SellerName,
+                                SellerAddressPhone = fp.SellerAddressPhone,
+                                SellerBankAccount = fp.SellerBankAccount,
+                                BuyerTaxId = fp.BuyerTaxId,
+                                BuyerName = fp.BuyerName,
+                                BuyerAddressPhone = fp.BuyerAddressPhone,
+                                BuyerBankAccount = fp.BuyerBankAccount,
+                                Marks = fp.Remark,
+                                zfbz = fp.InvoiceStatus,
+                                skr = fp.Payee,
+                                fhr = fp.Reviewer,
+                                kpr = fp.Issuer,
+                                TotalAmount = fp.Amount,
+                                HJSE = fp.TaxAmount,
+                                Jshj = fp.TaxAmount + fp.Amount
                             };
                             invoices.Add(vatOrdinary as InvoiceMain);
                             break;
