@@ -31,7 +31,7 @@ namespace BriveLin.InvoiceComponent
             main.HJSE = inv.TaxAmount;//合计税额
             main.Marks = inv.Remark == null ? "" : inv.Remark; //备注
             main.DETAILS = new List<InvoiceDetail>();//明细列表            
-            inv.InvoiceItems.ForEach(delegate(BwInvoiceLine c)
+            (inv.InvoiceItems ?? new List<BwInvoiceLine>()).ForEach(delegate(BwInvoiceLine c)
             {
                 InvoiceDetail detail = new InvoiceDetail();
                 detail.LineNumber = c.LineNumber;
@@ -92,7 +92,7 @@ namespace BriveLin.InvoiceComponent
             main.HJSE = inv.HJSE;//合计税额
             main.Marks = "";                   
             main.DETAILS = new List<InvoiceDetail>();//明细列表            
-            inv.LineItems.ForEach(delegate(LineItem c)
+            (inv.LineItems ?? new List<LineItem>()).ForEach(delegate(LineItem c)
             {
                 InvoiceDetail detail = new InvoiceDetail();
                 detail.LineNumber = 0;

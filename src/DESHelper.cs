@@ -28,12 +28,15 @@ namespace BriveLin.InvoiceComponent
         {            
             byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));            
             byte[] inputByteArray = System.Text.Encoding.UTF8.GetBytes(encryptString);
-            DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider();
-            MemoryStream mStream = new MemoryStream();
-            CryptoStream cStream = new CryptoStream(mStream, dCSP.CreateEncryptor(rgbKey, keys), CryptoStreamMode.Write);
-            cStream.Write(inputByteArray, 0, inputByteArray.Length);
-            cStream.FlushFinalBlock();
-            return Convert.ToBase64String(mStream.ToArray());
+            using (DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider())
+            using (ICryptoTransform transform = dCSP.CreateEncryptor(rgbKey, keys))
+            using (MemoryStream mStream = new MemoryStream())
+            using (CryptoStream cStream = new CryptoStream(mStream, transform, CryptoStreamMode.Write))
+            {
+                cStream.Write(inputByteArray, 0, inputByteArray.Length);
+                cStream.FlushFinalBlock();
+                return Convert.ToBase64String(mStream.ToArray());
+            }
         }
 
         /// <summary>
@@ -45,12 +48,15 @@ namespace BriveLin.InvoiceComponent
         {
             byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));            
             byte[] inputByteArray = Convert.FromBase64String(decryptString);
-            DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider();
-            MemoryStream mStream = new MemoryStream();
-            CryptoStream cStream = new CryptoStream(mStream, DCSP.CreateDecryptor(rgbKey, keys), CryptoStreamMode.Write);
-            cStream.Write(inputByteArray, 0, inputByteArray.Length);
-            cStream.FlushFinalBlock();
-            return System.Text.Encoding.UTF8.GetString(mStream.ToArray());
+            using (DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider())
+            using (ICryptoTransform transform = DCSP.CreateDecryptor(rgbKey, keys))
+            using (MemoryStream mStream = new MemoryStream())
+            using (CryptoStream cStream = new CryptoStream(mStream, transform, CryptoStreamMode.Write))
+            {
+                cStream.Write(inputByteArray, 0, inputByteArray.Length);
+                cStream.FlushFinalBlock();
+                return System.Text.Encoding.UTF8.GetString(mStream.ToArray());
+            }
         }       
     }
 }

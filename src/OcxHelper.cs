@@ -75,11 +75,13 @@ namespace BriveLin.InvoiceComponent
         {
             try
             {
-                RegistryKey keyCLSID = Registry.ClassesRoot.OpenSubKey("CLSID");
-                RegistryKey keyClass = keyCLSID.OpenSubKey("{" + ClassId + "}");
-                if (keyClass == null)
+                using (RegistryKey keyCLSID = Registry.ClassesRoot.OpenSubKey("CLSID"))
+                using (RegistryKey keyClass = keyCLSID.OpenSubKey("{" + ClassId + "}"))
                 {
-                    return false;
+                    if (keyClass == null)
+                    {
+                        return false;
+                    }
                 }
             }
             catch (System.Exception)
