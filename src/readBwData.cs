@@ -127,7 +127,7 @@ namespace BriveLin.InvoiceComponent
                                 HJSE = fp.TaxAmount,
                                 Jshj = fp.TaxAmount + fp.Amount
                             };
-                            invoices.Add(vatSpecial as InvoiceMain);
+                            invoices.Add(vatSpecial);
                             break;
                         case INVOICETYPE.OrdinaryInvoice:
                             // Same field mapping and total as the special case. Only the target
@@ -154,7 +154,7 @@ namespace BriveLin.InvoiceComponent
                                 HJSE = fp.TaxAmount,
                                 Jshj = fp.TaxAmount + fp.Amount
                             };
-                            invoices.Add(vatOrdinary as InvoiceMain);
+                            invoices.Add(vatOrdinary);
                             break;
                     }
                 }
@@ -205,9 +205,7 @@ namespace BriveLin.InvoiceComponent
                 // Reading from a StringReader means the encoding named in the XML declaration is
                 // not used for decoding, because the input is already characters. The
                 // XmlSerializer is built on every call.
-                TResult resultInfo = (TResult)xs.Deserialize(new StringReader(stringXML));
-
-                return resultInfo;
+                return (TResult)xs.Deserialize(new StringReader(stringXML));
             }
             catch (Exception ex)
             {
@@ -230,9 +228,7 @@ namespace BriveLin.InvoiceComponent
             // byte-order mark says otherwise.
             using (StreamReader sr = new StreamReader(filename))
             {
-                string text = sr.ReadToEnd();
-
-                return text;
+                return sr.ReadToEnd();
             }
         }
 
