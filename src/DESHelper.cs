@@ -17,7 +17,7 @@ namespace BriveLin.InvoiceComponent
         /// <summary>
         /// 密钥向量
         /// </summary>
-        static byte[] keys = {0x7C, 0x2F, 0x16, 0x1B, 0x99, 0x82,0xF1, 0xF2 };
+        static byte[] rgbIV = {0x7C, 0x2F, 0x16, 0x1B, 0x99, 0x82,0xF1, 0xF2 };
 
         /// <summary>
         /// 加密字符串
@@ -29,7 +29,7 @@ namespace BriveLin.InvoiceComponent
             byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));            
             byte[] inputByteArray = System.Text.Encoding.UTF8.GetBytes(encryptString);
             using (DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider())
-            using (ICryptoTransform transform = dCSP.CreateEncryptor(rgbKey, keys))
+            using (ICryptoTransform transform = dCSP.CreateEncryptor(rgbKey, rgbIV))
             using (MemoryStream mStream = new MemoryStream())
             using (CryptoStream cStream = new CryptoStream(mStream, transform, CryptoStreamMode.Write))
             {
@@ -49,7 +49,7 @@ namespace BriveLin.InvoiceComponent
             byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));            
             byte[] inputByteArray = Convert.FromBase64String(decryptString);
             using (DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider())
-            using (ICryptoTransform transform = DCSP.CreateDecryptor(rgbKey, keys))
+            using (ICryptoTransform transform = DCSP.CreateDecryptor(rgbKey, rgbIV))
             using (MemoryStream mStream = new MemoryStream())
             using (CryptoStream cStream = new CryptoStream(mStream, transform, CryptoStreamMode.Write))
             {
