@@ -104,7 +104,7 @@ namespace BriveLin.InvoiceComponent
                 detail.TaxRate = c.TaxRate;
                 detail.TaxAmount = c.TaxAmount;
                 detail.TaxCategoryName = "-";
-                detail.TaxCategoryFlag = c.TaxCategoryFlag == "Y" ? "1" : "0";
+                detail.TaxCategoryFlag = c.TaxIncludedFlag == "Y" ? "1" : "0";
                 main.DETAILS.Add(detail);
             });
             return main;

@@ -21,9 +21,9 @@ namespace BriveLin.InvoiceComponent
 
         private string unitPrice;
 
-        private string taxCategoryFlag;
+        private string taxIncludedFlag;
 
-        private string taxCategoryName;
+        private string goodsCategoryCode;
         /// <summary>
         /// 金额
         /// </summary>
@@ -148,30 +148,30 @@ namespace BriveLin.InvoiceComponent
         /// 含税金额标志
         /// </summary>
         [XmlElement("HSJBZ")]
-        public string TaxCategoryFlag
+        public string TaxIncludedFlag
         {
             get
             {
-                return this.taxCategoryFlag;
+                return this.taxIncludedFlag;
             }
             set
             {
-                this.taxCategoryFlag = value;
+                this.taxIncludedFlag = value;
             }
         }
         /// <summary>
         /// 分类编码
         /// </summary>
         [XmlElement("FLBM")]
-        public string TaxCategoryName
+        public string GoodsCategoryCode
         {
             get
             {
-                return this.taxCategoryName;
+                return this.goodsCategoryCode;
             }
             set
             {
-                this.taxCategoryName = value;
+                this.goodsCategoryCode = value;
             }
         }
     }
